@@ -118,8 +118,8 @@ namespace GameSystem.LaboMenu {
 		// 進化パネルをタッチしたときに呼ばれる
 		public void CallTouchEvol()
 		{
-			// Touching the evol panel only acts in LABO mode.
-			bool isLabo = ( STATIC.PLAY_GAMEMODE == ENUM.Mode.LABO ) ? true : false;
+			// Touching the evol panel only acts in the main game (MAIN mode).
+			bool isLabo = ( STATIC.PLAY_GAMEMODE == ENUM.Mode.MAIN ) ? true : false;
 			if( !isLabo ) { return; }
 
 			int nowChapter = GameSystem.GameDataBase.ChapterData.NowChapter;

@@ -39,7 +39,7 @@ namespace GameSystem.LaboMenu.Model {
 		{
 			int nowchapter = _data.ChapterData.NowChapter;
 			int unlockchapter = _data.ChapterData.UnlockChapter;
-			bool canEvol = ( nowchapter >= unlockchapter ) ? true : false;
+			bool canEvol = ( unlockchapter > nowchapter ) ? true : false;
 			return canEvol;
 		}
 	}
