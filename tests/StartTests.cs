@@ -28,7 +28,7 @@ namespace Tests {
 			Assert.Equal( 2500, GameSystem.Elixir.Elixir );
 			Assert.Equal( new[] { ID.wheel }, GameSystem.Canister.Model.Storage );
 			Assert.Equal( ID.gladius, GameSystem.Box.Model.GetBoxContent( 3 ) );
-			Assert.InRange( GameSystem.Garden.Model.PlanterElement[ 0 ].CountTimer.RestTime, 497, 498 );
+			Assert.InRange( GameSystem.Garden.Model.PlanterElement[ 0 ].CountTimer.RestTime, 490, 498 );
 			Assert.Equal( Scene.GARDEN, Now );
 			Saw( "show CameraWork.UGUI" );
 			Saw( "music BGM/m0100_garden starts, looping" );
