@@ -12,7 +12,13 @@ namespace Example {
 			SceneBuilder.Build();
 			Host.Start();
 			Commands.Run( Console.In );
-			// Unity writes PlayerPrefs when the game quits.
+			Quit();
+		}
+
+		// Quits the game at the end of input; Unity writes PlayerPrefs when the game quits.
+		public static void Quit()
+		{
+			Host.Quit();
 			PlayerPrefs.Save();
 		}
 	}

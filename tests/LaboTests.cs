@@ -70,15 +70,26 @@ namespace Tests {
 		}
 
 		[Fact]
-		public void XenomEndingLoadsTheEndingFromXenom()
+		public void XenomEndingLoadsTheEndingFromXenomAndLeavesTheMainSaves()
 		{
 			StartIn( Scene.LABO );
+			GameSystem.Elixir.Elixir = 700;
+			Example.Program.Quit();
+			Start( Mode.XENOM );
+			Wait( 10 );
 			Manager._LABO.CallXenomEnding();
 			Wait( 12 );
 			Assert.Equal( Ending.ENDING_XENOM, STATIC.PLAY_ENDING );
 			Assert.True( STATIC.SCENE_FROM_XENOMEND );
 			Saw( "music BGM/m0200_stream starts" );
+			Saw( "hide CameraWork.XenomUGUI" );
 			Assert.Equal( "Ending", Application.loadedLevelName );
+			Example.Program.Quit();
+
+			Start();
+			Assert.Equal( 700, GameSystem.Elixir.Elixir );
+			Assert.Equal( 0, GameSystem.Canister.Model.Level );
+			Assert.Equal( 1, GameSystem.Garden.Model.RepairIndex() );
 		}
 
 		[Fact]

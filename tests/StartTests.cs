@@ -7,7 +7,7 @@ namespace Tests {
 	public class StartTests : Game
 	{
 		[Fact]
-		public void MainStartLoadsSavesGrowsGardenAndOpensScreen()
+		public void MainStartLoadsWhatTheLastQuitSavedGrowsGardenAndOpensScreen()
 		{
 			Start();
 			GameSystem.Reward.GoldHammer = 5;
@@ -17,7 +17,7 @@ namespace Tests {
 			GameSystem.Canister.IntoStorage( ID.wheel, 1 );
 			GameSystem.Garden.Model.PlanterElement[ 0 ].CountTimer.RestTime = 600;
 			GameSystem.Box.Model.SetBoxContent( 3, ID.gladius );
-			GameSystem.Resume.SaveResumeState();
+			Example.Program.Quit();
 			PlayerPrefs.SetString( "TAG_RESUME_CLOCK", ( GameSystem.Resume.Model.SaveClock.Time - 100 ).ToString() );
 
 			Start();

@@ -23,7 +23,6 @@ public class Scene_LABO_attachXenomEndingProccess : MonoBehaviour{
 	public void CallXenomEnding()
 	{
 		_parent.SceneInterface.Scene = ENUM.Scene.ANIMATION_WAIT;
-		_system.Resume.SaveResumeState();
 		//next_scene
 		STATIC.PLAY_ENDING = Ending.ENDING_XENOM;
 		STATIC.SCENE_FROM_XENOMEND = true;

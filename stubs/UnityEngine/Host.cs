@@ -37,6 +37,12 @@ namespace UnityEngine {
 			foreach( var component in _components.ToList() ) { _send( component, "Start" ); }
 		}
 
+		// Quits as Unity does: OnApplicationQuit on every component.
+		public static void Quit()
+		{
+			foreach( var component in _components.ToList() ) { _send( component, "OnApplicationQuit" ); }
+		}
+
 		// Runs frames of 1/60 s: Update on the components of active objects, then each due Invoke
 		// in due-time, then call order.
 		public static void Advance( double seconds )

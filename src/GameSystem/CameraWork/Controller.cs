@@ -10,7 +10,11 @@ namespace GameSystem.CameraWork {
 
 		public void AttachXenomUGUI() { XenomUGUI.SetActive( true ); }
 		public void HidePolyCamera() { PolyCamera.SetActive( false ); }
-		public void HideUGUI() { UGUI.SetActive( false ); }
+		public void HideUGUI()
+		{
+			UGUI.SetActive( false );
+			XenomUGUI.SetActive( false );
+		}
 	}
 }
 

@@ -17,6 +17,12 @@ namespace GameSystem.Resume {
 			GameSystem.Garden.Save();
 			PlayerPrefs.Save();
 		}
+
+		// XENOM loads none of these saves, so it writes none.
+		private void OnApplicationQuit()
+		{
+			if( STATIC.PLAY_GAMEMODE == ENUM.Mode.MAIN ) { SaveResumeState(); }
+		}
 	}
 }
 
