@@ -11,10 +11,13 @@ namespace Tests {
 			StartIn( Scene.GARDEN_DETAIL_GENERATE );
 			GameSystem.Elixir.Elixir = 500;
 			GameSystem.ExpandCrop.OpenWindow( ID.wheel, 120 );
-			Find<Scene_GARDEN_DETAIL_GENERATE>().CallGenerate();
-			Wait( 2.9 );
+			var generate = Find<Scene_GARDEN_DETAIL_GENERATE>();
+			generate.CallGenerate();
+			Wait( 1 );
+			generate.CallGenerate();
+			Wait( 1.9 );
 			Assert.Equal( 500, GameSystem.Elixir.Elixir );
-			Wait( 1.1 );
+			Wait( 2.1 );
 			Assert.Equal( 380, GameSystem.Elixir.Elixir );
 			Assert.Equal( new[] { ID.wheel }, GameSystem.Canister.Model.Storage );
 			Assert.Equal( Scene.GARDEN_DETAIL, Now );

@@ -12,6 +12,7 @@ namespace GameAsset {
 
 		public void Open()
 		{
+			CancelInvoke( "_deactive" );
 			Window.SetActive( true );
 			WindowAnimator.Play( "OpenWindow", 0, 0.0f );
 		}

@@ -91,6 +91,7 @@ public class Scene_GARDEN_DETAIL_GENERATE : MonoBehaviour{
 
 	public void CallGenerate()
 	{
+		if(!_is)return;
 		//work_check
 		var _id = _system.ExpandCrop.GenerateID;
 		// A full canister cancels before any cost check, so nothing is spent when there is no room

@@ -50,6 +50,9 @@ namespace UnityEngine {
 	{
 		// Calls the method of that name, private ones too, after the given seconds of game time.
 		public void Invoke( string methodName, float time ) { Host.Schedule( this, methodName, time ); }
+		// Drops the pending Invoke calls of that name on this behaviour, or all of them.
+		public void CancelInvoke( string methodName ) { Host.Cancel( this, methodName ); }
+		public void CancelInvoke() { Host.Cancel( this, null ); }
 	}
 
 	public static class Resources

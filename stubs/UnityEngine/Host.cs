@@ -30,6 +30,11 @@ namespace UnityEngine {
 			_calls.Add( new Call { Target = target, Method = method, Due = Now + seconds, Order = _order++ } );
 		}
 
+		internal static void Cancel( MonoBehaviour target, string method )
+		{
+			_calls.RemoveAll( c => c.Target == target && ( method == null || c.Method == method ) );
+		}
+
 		// Starts the scene as Unity loads it: Awake on every component, then Start on every component.
 		public static void Start()
 		{

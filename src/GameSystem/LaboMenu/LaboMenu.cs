@@ -24,12 +24,13 @@ namespace GameSystem.LaboMenu {
 		}
 
 		/// <summary>
-		/// Does nothing in XENOM mode. Panels open staggered: evol at 0s, box at 0.08s, and the
-		/// earth state plus machine sound at 1.04s.
+		/// Does nothing in XENOM mode. A close still pending is dropped. Panels open staggered: evol
+		/// at 0s, box at 0.08s, and the earth state plus machine sound at 1.04s.
 		/// </summary>
 		public void OpenWindow()
 		{
 			if( STATIC.PLAY_GAMEMODE == ENUM.Mode.XENOM ) { return; }
+			CancelInvoke();
 			Invoke( "_openPanelEvol", 0.0f );
 			Invoke( "_openPanelBox", 0.08f );
 			Invoke( "_openPanelState", 1.04f );
@@ -42,6 +43,7 @@ namespace GameSystem.LaboMenu {
 		public void OpenWindow( bool sound )
 		{
 			if( STATIC.PLAY_GAMEMODE == ENUM.Mode.XENOM ) { return; }
+			CancelInvoke();
 			Invoke( "_openPanelEvol", 0.0f );
 			Invoke( "_openPanelBox", 0.08f );
 			Invoke( "_openPanelState", 1.04f );
@@ -92,10 +94,12 @@ namespace GameSystem.LaboMenu {
 
 
 		/// <summary>
-		/// Closes in reverse order of opening: state, then box, then evol.
+		/// Closes in reverse order of opening: state, then box, then evol; an open still pending is
+		/// dropped.
 		/// </summary>
 		public void CloseWindow()
 		{
+			CancelInvoke();
 			Invoke( "_closePanelState", 0.0f );
 			Invoke( "_closePanelBox", 0.08f );
 			Invoke( "_closePanelEvol", 0.16f );

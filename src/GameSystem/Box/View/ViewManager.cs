@@ -36,6 +36,7 @@ namespace GameSystem.Box.View {
 
 		public void OpenWindow()
 		{
+			CancelInvoke( "_deactive" );
 			Window.SetActive( true );
 			WindowAnimator.Play( "OpenWindow", 0, 0.0f );
 		}

@@ -41,6 +41,7 @@ namespace GameSystem.LaboMenu.View {
 
 		public void OpenBoxPanel()
 		{
+			CancelInvoke( "_deactiveBox" );
 			WindowBox.SetActive( true );
 
 			// Synced before the open animation so the panel opens with the correct tape state.
@@ -71,6 +72,7 @@ namespace GameSystem.LaboMenu.View {
 
 		public void OpenEvolPanel()
 		{
+			CancelInvoke( "_deactiveEvol" );
 			WindowEvol.SetActive( true );
 			WindowEvolAnimator.Play( "OpenWindow", 0, 0.0f );
 		}
