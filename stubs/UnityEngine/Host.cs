@@ -60,7 +60,8 @@ namespace UnityEngine {
 				}
 				var due = _calls.Where( c => c.Due <= Now + 1e-9 ).OrderBy( c => c.Due ).ThenBy( c => c.Order ).ToList();
 				foreach( var call in due ) {
-					_calls.Remove( call );
+					// A call that an earlier one in this frame cancelled is no longer queued.
+					if( !_calls.Remove( call ) ) { continue; }
 					_send( call.Target, call.Method );
 				}
 			}
