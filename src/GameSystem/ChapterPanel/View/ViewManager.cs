@@ -22,6 +22,7 @@ namespace GameSystem.ChapterPanel.View {
 
 		public void OpenWindow()
 		{
+			CancelInvoke( "_deactive" );
 			Window.SetActive( true );
 			WheelAnimator.Play( "WheelRoll", 0, 0.0f );
 			WindowAnimator.Play( "OpenWindow", 0, 0.0f );

@@ -42,6 +42,7 @@ namespace GameSystem.EarthState.View {
 
 		public void OpenWindow()
 		{
+			CancelInvoke( "_deactive" );
 			Window.SetActive( true );
 			WindowAnimator.Play( "OpenWindow", 0, 0.0f );
 		}
